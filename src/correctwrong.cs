@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public class correctwrong : MonoBehaviour
 {
-    public int total_correct = 2;
+    public int total_correct;
     public int total_wrong;
 
     public Text text;
