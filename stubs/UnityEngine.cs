@@ -102,7 +102,7 @@ namespace UnityEngine
         {
             if (next != null) { scene.Clear(); sceneName = next; next = null; build(sceneName); }
             Input.keys = keys;
-            var scripts = scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            var scripts = scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (var s in scripts.Where(s => !s.started)) { s.started = true; Call(s, "Start"); }
             foreach (var s in scripts) Call(s, "Update");
         }
