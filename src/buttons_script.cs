@@ -13,13 +13,13 @@ public class buttons_script : MonoBehaviour
     void Start()
     {
         // Listeners are added once in Start, so each click runs its handler once.
-        quitbutton.GetComponent<Button>().onClick.AddListener(TaskOnClick);
+        quitbutton.GetComponent<Button>().onClick.AddListener(QuitOnClick);
         part1button.GetComponent<Button>().onClick.AddListener(Part1OnClick);
         part2button.GetComponent<Button>().onClick.AddListener(Part2OnClick);
         
     }
 
-    void TaskOnClick()
+    void QuitOnClick()
     {
         Application.Quit();
     }
